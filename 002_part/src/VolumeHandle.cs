@@ -1,0 +1,117 @@
+using System;
+using System.Runtime.InteropServices;
+
+public partial class VolumeHandle : IDisposable
+{
+/// <summary>
+/// Volume path as given by the caller, before any device prefix is added.
+/// </summary>
+private string path;
+/// <summary>
+/// Raw Win32 handle; null or -1 (INVALID_HANDLE_VALUE) both mean no open handle.
+/// </summary>
+private unsafe void* handle;
+public VolumeHandle(string path)
+{
+this.path = path;
+Open(path);
+}
+private unsafe void Close()
+{
+void* current = handle;
+// Both null and -1 are skipped so CloseHandle never receives an invalid handle.
+if (current != null && !((nint)current == -1))
+{
+Module1.ReleaseContext(current);
+// Cleared so a second Close or Dispose does not close the handle twice.
+handle = null;
+}
+}
+public string GetPath()
+{
+return path;
+}
+public override string ToString()
+{
+return string.Concat(string.Concat(string.Concat("[C:; " + c(), "; "), e()), "]");
+}
+internal unsafe void* GetHandle()
+{
+return handle;
+}
+private unsafe void Open(string volumePath)
+{
+string devicePath;
+// Paths already starting with \\?\ or \\.\ are used unchanged; anything else gets \\.\ prepended,
+// so "C:" becomes "\\.\C:".
+if (volumePath.StartsWith("\\\\?\\"))
+{
+devicePath = volumePath;
+}
+else if (!volumePath.StartsWith("\\\\.\\"))
+{
+devicePath = string.Concat("\\\\.\\", volumePath);
+}
+else
+{
+devicePath = volumePath;
+}
+// CreateFileW needs a null-terminated UTF-16 string, so the name is copied to unmanaged memory and
+// freed in the finally block.
+char* name = (char*)(void*)(IntPtr)Marshal.StringToHGlobalUni(devicePath);
+try
+{
+// GENERIC_READ, share read and write, OPEN_EXISTING; the handle is stored before the check, so a
+// failed open leaves -1 in the field.
+void* opened = Module1.OpenVolumeHandle(name, 2147483648u, 3u, null, 3u, 0u, null);
+handle = opened;
+if (!((nint)opened != -1))
+{
+throw new ArgumentException(string.Concat("could not open: ", devicePath));
+}
+}
+finally
+{
+if (name != null)
+{
+Marshal.FreeHGlobal((IntPtr)(void*)name);
+}
+}
+}
+private string NormalizePath(string volumePath)
+{
+if (volumePath.StartsWith("\\\\?\\"))
+{
+return volumePath;
+}
+if (!volumePath.StartsWith("\\\\.\\"))
+{
+return string.Concat("\\\\.\\", volumePath);
+}
+return volumePath;
+}
+/// <summary>
+/// Both branches release the handle the same way.
+/// </summary>
+protected virtual unsafe void DisposeCore([MarshalAs(UnmanagedType.U1)] bool disposing)
+{
+if (disposing)
+{
+void* current = handle;
+if (current != null && !((nint)current == -1))
+{
+Module1.ReleaseContext(current);
+handle = null;
+}
+}
+else
+{
+Close();
+}
+}
+public void Dispose()
+{
+DisposeCore(true);
+GC.SuppressFinalize((object)this);
+}
+}
