@@ -224,6 +224,42 @@ public partial class FileTreeStore : IDisposable
         }
     }
 
+    /// <summary>
+    /// Files the folder under its file reference number, then each folder below it.
+    /// </summary>
+    private unsafe void BuildIndex(ulong u64ParentFileID, DirectoryInfo dir)
+    {
+        ContextInfo info;
+        char* name = (char*)System.Runtime.InteropServices.Marshal.StringToHGlobalUni(dir.FullName);
+        try
+        {
+            // FILE_SHARE_READ | FILE_SHARE_WRITE, OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS to open a folder.
+            void* handle = Module1.OpenVolumeHandle(name, 0u, 3u, null, 3u, 0x02000000u, null);
+            if ((nint)handle == -1)
+            {
+                throw new IOException(dir.FullName + ": " + Module1.b(Module1.ReadLastErrorCode()));
+            }
+            int queried = Module1.QueryContext(handle, &info);
+            uint error = Module1.ReadLastErrorCode();
+            Module1.ReleaseContext(handle);
+            if (0 == queried)
+            {
+                throw new IOException(dir.FullName + ": " + Module1.b(error));
+            }
+        }
+        finally
+        {
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)name);
+        }
+
+        ulong u64FileID = ((ulong)info.FileIndexHigh << 32) | info.FileIndexLow;
+        AddIndexEntry(u64FileID, u64ParentFileID, dir.Name);
+        foreach (var subDir in dir.GetDirectories())
+        {
+            BuildIndex(u64FileID, subDir);
+        }
+    }
+
     #region IDisposable
 
     protected virtual void DisposeCore([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

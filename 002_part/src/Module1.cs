@@ -75,10 +75,25 @@ length++;
 return length;
 }
 /// <summary>
-/// PtrToStringAuto reads UTF-16 on Windows, so length is counted in characters, not bytes.
+/// The text is UTF-16, so length is counted in characters, not bytes.
 /// </summary>
 internal unsafe static string ReadString(char* text, int length)
 {
-return Marshal.PtrToStringAuto((System.IntPtr)(void*)text, length);
+return Marshal.PtrToStringUni((System.IntPtr)(void*)text, length);
+}
+/// <summary>
+/// The system's message text for a Win32 error code; the code itself when there is none.
+/// </summary>
+internal unsafe static string b(uint error)
+{
+char* buffer = null;
+// FORMAT_MESSAGE_ALLOCATE_BUFFER | FORMAT_MESSAGE_FROM_SYSTEM; the buffer is freed with LocalFree.
+if (FormatMessageText(0x1100u, null, error, 0u, (char*)&buffer, 0u, null) == 0)
+{
+return error.ToString();
+}
+string text = ReadString(buffer, GetStringLength(buffer));
+ResolveHandle(buffer);
+return text;
 }
 }

@@ -72,6 +72,57 @@ else
 Close();
 }
 }
+/// <summary>
+/// The journal's statistics (FSCTL_QUERY_USN_JOURNAL).
+/// </summary>
+public unsafe UsnJournalData c()
+{
+long* data = stackalloc long[7];
+uint returned;
+if (Module1.ReadRecords(volume.GetHandle(), 0x000900F4u, null, 0u, data, 56u, &returned, null) == 0)
+{
+ThrowForError(Module1.ReadLastErrorCode());
+}
+UsnJournalData journal = new UsnJournalData();
+journal.UsnJournalId = (ulong)data[0];
+journal.FirstUsn = data[1];
+journal.NextUsn = data[2];
+journal.LowestValidUsn = data[3];
+journal.MaxUsn = data[4];
+journal.MaximumSize = (ulong)data[5];
+journal.AllocationDelta = (ulong)data[6];
+return journal;
+}
+/// <summary>
+/// The records from startUsn on (FSCTL_READ_USN_JOURNAL), as many as one read returns; nextUsn is the
+/// USN after the last of them.
+/// </summary>
+internal unsafe System.Collections.Generic.List<UsnRecord> ReadJournal(ulong journalId, long startUsn, out long nextUsn)
+{
+// READ_USN_JOURNAL_DATA: StartUsn, ReasonMask (all), ReturnOnlyOnClose, Timeout, BytesToWaitFor, UsnJournalID.
+long* request = stackalloc long[5];
+request[0] = startUsn;
+request[1] = 0xFFFFFFFFL;
+request[2] = 0L;
+request[3] = 0L;
+request[4] = (long)journalId;
+byte[] output = new byte[65536];
+uint returned;
+System.Collections.Generic.List<UsnRecord> read = new System.Collections.Generic.List<UsnRecord>();
+fixed (byte* buffer = output)
+{
+if (Module1.ReadRecords(volume.GetHandle(), 0x000900BBu, request, 40u, buffer, (uint)output.Length, &returned, null) == 0)
+{
+ThrowForError(Module1.ReadLastErrorCode());
+}
+nextUsn = *(long*)buffer;
+for (uint offset = 8u; offset < returned; offset += ((UsnRecordBuffer*)(buffer + offset))->RecordLength)
+{
+read.Add(new UsnRecord((UsnRecordBuffer*)(buffer + offset)));
+}
+}
+return read;
+}
 public void Dispose()
 {
 DisposeCore(true);

@@ -137,6 +137,25 @@ else
 ReleaseResources();
 }
 }
+/// <summary>
+/// Buffers at most maxRecords new records, in journal order, and moves startUsn past the last one taken.
+/// </summary>
+private void a(int maxRecords)
+{
+ulong found = volume.c().UsnJournalId;
+if (found != journalId)
+{
+throw new UsnIdMismatchException(journalId, found);
+}
+long nextUsn;
+List<UsnRecord> read = volume.ReadJournal(journalId, startUsn, out nextUsn);
+int taken = Math.Min(maxRecords, read.Count);
+for (int i = 0; i < taken; i++)
+{
+records.AddLast(read[i]);
+}
+startUsn = taken < read.Count ? read[taken].Usn : nextUsn;
+}
 public void Dispose()
 {
 DisposeCore(true);

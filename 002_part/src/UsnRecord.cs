@@ -82,4 +82,11 @@ builder.Append(Enum.Format(typeof(ChangeKinds), (object)kind, "G"));
 builder.Append("]");
 return builder.ToString();
 }
+/// <summary>
+/// The file name: FileNameLength bytes of UTF-16 at FileNameOffset.
+/// </summary>
+private unsafe string a(UsnRecordBuffer* record)
+{
+return Module1.ReadString((char*)((byte*)record + record->FileNameOffset), record->FileNameLength / 2);
+}
 }

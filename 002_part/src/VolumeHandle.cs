@@ -109,6 +109,38 @@ else
 Close();
 }
 }
+/// <summary>
+/// The serial number of the volume that holds the handle.
+/// </summary>
+public unsafe uint c()
+{
+ContextInfo info;
+if (Module1.QueryContext(handle, &info) == 0)
+{
+throw new System.IO.IOException(string.Concat(path, ": ", Module1.b(Module1.ReadLastErrorCode())));
+}
+return info.VolumeSerialNumber;
+}
+/// <summary>
+/// The file system name of the volume's root, such as "NTFS".
+/// </summary>
+public unsafe string e()
+{
+char* fileSystem = stackalloc char[261];
+char* root = (char*)(void*)Marshal.StringToHGlobalUni(path.EndsWith("\\") ? path : path + "\\");
+try
+{
+if (Module1.FindFirstEntry(root, null, 0u, null, null, null, fileSystem, 261u) == 0)
+{
+throw new System.IO.IOException(string.Concat(path, ": ", Module1.b(Module1.ReadLastErrorCode())));
+}
+}
+finally
+{
+Marshal.FreeHGlobal((IntPtr)(void*)root);
+}
+return Module1.ReadString(fileSystem, Module1.GetStringLength(fileSystem));
+}
 public void Dispose()
 {
 DisposeCore(true);

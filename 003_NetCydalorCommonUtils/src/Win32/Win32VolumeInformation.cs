@@ -202,6 +202,33 @@ namespace Net.Cydalor.CommonUtils.Win32
 			return tmpBuf.ToString();
 		}
 
+		/// <summary>
+		/// Reads the volume's information again; a volume that cannot be read is not ready.
+		/// </summary>
+		public unsafe void Refresh()
+		{
+			char* tmpVolumeName = stackalloc char[261];
+			char* tmpFileSystemName = stackalloc char[261];
+			uint nVolumeId, nMaximumComponentLength, nVolumeFlags;
+			using (ClrString tmpRoot = new ClrString(m_strRootPathName))
+			{
+				m_fIsReady = Win32NativeMethod.GetVolumeInformation(tmpRoot.LPCW, tmpVolumeName, 261,
+					&nVolumeId, &nMaximumComponentLength, &nVolumeFlags, tmpFileSystemName, 261) != 0;
+				if (!m_fIsReady)
+				{
+					m_strNotReadyReason = Win32NativeMethod.GetLastErrorMsg();
+					return;
+				}
+				m_strNotReadyReason = null;
+				m_strVolumeName = new ClrString(tmpVolumeName).Str;
+				m_strFileSystemName = new ClrString(tmpFileSystemName).Str;
+				m_nVolumeId = nVolumeId;
+				m_nMaximumComponentLength = nMaximumComponentLength;
+				m_nVolumeFlags = nVolumeFlags;
+				m_nDriveType = Win32NativeMethod.GetDriveType(tmpRoot.LPCW);
+			}
+		}
+
 		private DriveType getDriveType()
 		{
 			switch (m_nDriveType)
