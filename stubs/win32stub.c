@@ -473,7 +473,7 @@ uint32_t WNetGetUniversalNameW(const wchar16 *local, uint32_t level, void *buffe
         return fail_with(2250);
     for (char *c = unc; *c; c++)
         if (*c == '/') *c = '\\';
-    uint32_t need = (uint32_t)(sizeof(void *) + (strlen(unc) + 1) * 2 * 2);
+    uint32_t need = (uint32_t)(sizeof(void *) + (strlen(unc) + 1) * 2);
     if (*size < need) {
         *size = need;
         return fail_with(234);
