@@ -339,18 +339,18 @@ uint32_t GetFullPathNameW(const wchar16 *name, uint32_t size, wchar16 *buffer, w
 /* The nearest NTFS root above the path, else its mount point, ending in '\'. */
 int GetVolumePathNameW(const wchar16 *name, wchar16 *buffer, uint32_t size)
 {
-    char path[PATH_MAX], dir[PATH_MAX], type[256], source[PATH_MAX];
+    char path[PATH_MAX], above[PATH_MAX], dir[PATH_MAX], type[256], source[PATH_MAX];
     int readonly;
     to_path(name, path);
-    for (char *end = path + strlen(path); end > path; ) {
+    strcpy(above, path);
+    for (char *end = above + strlen(above); end > above; ) {
         *end = 0;
-        if (is_ntfs_root(path)) {
-            strcat(path, "\\");
-            return put(path, buffer, size) ? 1 : fail(206);
+        if (is_ntfs_root(above)) {
+            strcat(above, "\\");
+            return put(above, buffer, size) ? 1 : fail(206);
         }
-        while (end > path && *--end != '/') {}
+        while (end > above && *--end != '/') {}
     }
-    to_path(name, path);
     if (!find_mount(path, dir, type, source, &readonly)) return fail(3);
     if (dir[strlen(dir) - 1] != '/') strcat(dir, "\\");
     return put(dir, buffer, size) ? 1 : fail(206);

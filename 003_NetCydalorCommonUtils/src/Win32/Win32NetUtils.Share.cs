@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 
+using Net.Cydalor.CommonUtils.CppCli;
+
 namespace Net.Cydalor.CommonUtils.Win32
 {
 	public static partial class Win32NetUtils
@@ -21,7 +23,7 @@ namespace Net.Cydalor.CommonUtils.Win32
 			IntPtr tmpBuffer = Marshal.AllocHGlobal((int)nSize);
 			try
 			{
-				using (Net.Cydalor.CommonUtils.CppCli.ClrString tmpPath = new Net.Cydalor.CommonUtils.CppCli.ClrString(fileName))
+				using (ClrString tmpPath = new ClrString(fileName))
 				{
 					uint nResult = Win32NativeMethod.WNetGetUniversalName(tmpPath.LPCW, 1 /*UNIVERSAL_NAME_INFO_LEVEL*/, (void*)tmpBuffer, &nSize);
 					if (nResult == 234 /*ERROR_MORE_DATA*/)
