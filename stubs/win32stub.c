@@ -378,7 +378,7 @@ int DeviceIoControl(void *handle, uint32_t code, void *in, uint32_t in_size, voi
     if (!h || handle == INVALID_HANDLE) return fail(6);
     journal_t *j = h->journal;
     if (!j || (code != 0x000900F4 && code != 0x000900BB)) return fail(1);
-    if (!journal_active(j)) return fail(1178);
+    if (!journal_active(j)) return fail(1179);
     update(j);
     if (code == 0x000900F4) { /* FSCTL_QUERY_USN_JOURNAL: USN_JOURNAL_DATA */
         int64_t data[7] = { (int64_t)j->id, 0, (int64_t)j->size, 0, 0x7FFFFFFFFFFF0000, 32 << 20, 8 << 20 };
@@ -427,7 +427,7 @@ static const struct { uint32_t code; const char *text; } messages[] = {
     { 122, "Buffer too small." },
     { 206, "Name too long." },
     { 234, "More data is available." },
-    { 1178, "The change journal is not active." },
+    { 1179, "The change journal is not active." },
     { 2250, "Not a network connection." },
 };
 

@@ -60,6 +60,11 @@ public class CommonUtilsTests
         Assert.Equal(@"\\localhost\share", share.ConnectionName);
         Assert.Equal(@"\\localhost\share\dir\file", share.UNCName);
         Assert.True(IPAddress.IsLoopback(share.IPAddress));
+        Assert.Equal(@"\\localhost\s", Win32NetUtils.ParseNetShareInfoFromString(@"\\localhost\s\dir").ConnectionName);
+        share = Win32NetUtils.ParseNetShareInfoFromString(@"\\localhost\share");
+        Assert.Equal("localhost", share.ServerName);
+        Assert.Null(share.ConnectionName);
+        Assert.Equal("localhost", Win32NetUtils.ParseNetShareInfoFromString(@"\\localhost").ServerName);
         Assert.Throws<ArgumentException>(() => Win32NetUtils.ParseNetShareInfoFromString("share/dir/file"));
     }
 

@@ -58,7 +58,7 @@ public class FileTreeStoreTests
                 if (record.FileName == "after") renamed = record;
 
             Assert.Equal(1, nodes.CountEntries());
-            Assert.True(store.TryLoadAll());
+            Assert.False(store.TryLoadAll());
             ulong rootId = renamed.ParentFileReferenceNumber;
             Assert.Equal("<" + rootId + ">/after", store.ResolvePath(renamed.FileReferenceNumber));
             Assert.Equal("<" + rootId + ">/after", store.BuildPath(renamed.FileReferenceNumber, false));

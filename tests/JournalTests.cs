@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
 using Xunit;
 
 public class JournalTests
@@ -21,11 +24,23 @@ public class JournalTests
         return records;
     }
 
+    [DllImport("libc")]
+    static extern long readlink(string path, byte[] buffer, long size);
+
+    static bool IsOpen(string path) => Directory.GetFileSystemEntries("/proc/self/fd").Any(fd =>
+    {
+        var target = new byte[4096];
+        long length = readlink(fd, target, target.Length);
+        return length > 0 && Encoding.UTF8.GetString(target, 0, (int)length) == path;
+    });
+
     [Fact]
     public void OpeningRefusesAFolderThatIsNotNtfsAndOneThatCannotBeOpened()
     {
-        var notNtfs = Assert.Throws<ArgumentException>(() => new NtfsVolume(MakeFolder(ntfs: false, journalActive: false)));
+        string plain = MakeFolder(ntfs: false, journalActive: false);
+        var notNtfs = Assert.Throws<ArgumentException>(() => new NtfsVolume(plain));
         Assert.StartsWith("unsupported file system type: ", notNtfs.Message);
+        Assert.False(IsOpen(plain));
         var missing = Assert.Throws<ArgumentException>(() => new VolumeHandle("/no/such/volume"));
         Assert.StartsWith("could not open: ", missing.Message);
         using (var handle = new VolumeHandle(MakeFolder()))

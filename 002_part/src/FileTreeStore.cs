@@ -65,10 +65,10 @@ public partial class FileTreeStore : IDisposable
         this._NameIndex.Clear();
 
         var rootPath = this._Volume.GetPath();
-        // A separator is added only when the path does not end in the main separator but does end
-        // in the alternate one.
+        // A separator is added when the path ends in neither separator, so a bare drive such as
+        // "C:" means its root, not its current folder.
         if (!(rootPath.EndsWith(System.Convert.ToString(Path.DirectorySeparatorChar)))
-            && rootPath.EndsWith(System.Convert.ToString(Path.AltDirectorySeparatorChar)))
+            && !rootPath.EndsWith(System.Convert.ToString(Path.AltDirectorySeparatorChar)))
         {
             rootPath += Path.DirectorySeparatorChar;
         }
@@ -116,12 +116,13 @@ public partial class FileTreeStore : IDisposable
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public bool TryLoadAll()
     {
-        // Any failure while resolving an entry makes the whole check return false.
+        // Any failure while resolving an entry, a missing parent among them, makes the whole check
+        // return false.
         try
         {
             foreach (var key in this._NameIndex.GetIds())
             {
-                ResolvePath(/* key: */key);
+                BuildPath(/* key: */key, true);
             }
             return true;
         }
@@ -203,13 +204,13 @@ public partial class FileTreeStore : IDisposable
 
                 path.Append(nameIndexEntry.Label);
             }
-            catch (Exception)
+            catch (Exception exception)
             {
                 // With ignoreDeletes set, an unknown id anywhere in the chain aborts the whole
-                // path; otherwise it is written as "<id>" and the walk stops there.
+                // path, naming that id; otherwise it is written as "<id>" and the walk stops there.
                 if (ignoreDeletes)
                 {
-                    throw new NodeNotFoundException(u64FileID);
+                    throw exception as NodeNotFoundException ?? new NodeNotFoundException(u64FileID);
                 }
                 path.Append("<");
                 path.Append(u64FileID);

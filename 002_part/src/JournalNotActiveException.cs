@@ -1,7 +1,7 @@
 using System.IO;
 
 /// <summary>
-/// Thrown for Win32 error 1178, when the volume has no active change journal.
+/// Thrown for Win32 error 1179, when the volume has no active change journal.
 /// </summary>
 public class JournalNotActiveException : System.IO.IOException
 {

@@ -18,8 +18,7 @@ volume = null;
 }
 }
 /// <summary>
-/// The volume is kept even when the check fails, so a caller must still dispose after the
-/// exception.
+/// The volume is closed when the check fails, since the caller gets no object to dispose.
 /// </summary>
 private void Open(string path)
 {
@@ -30,6 +29,7 @@ fileSystem = opened.e();
 // The comparison is exact and case-sensitive.
 if (!fileSystem.Equals("NTFS"))
 {
+Close();
 throw new ArgumentException(string.Concat("unsupported file system type: " + fileSystem, "; requires NTFS"));
 }
 }
@@ -43,12 +43,12 @@ switch (error)
 // ERROR_INVALID_FUNCTION.
 case 1u:
 throw new InvalidFunctionException();
-// ERROR_JOURNAL_NOT_ACTIVE.
-case 1178u:
-throw new JournalNotActiveException();
 // ERROR_JOURNAL_DELETE_IN_PROGRESS.
-case 1179u:
+case 1178u:
 throw new JournalDeleteInProgressException();
+// ERROR_JOURNAL_NOT_ACTIVE.
+case 1179u:
+throw new JournalNotActiveException();
 // ERROR_JOURNAL_ENTRY_DELETED.
 case 1181u:
 throw new JournalEntryDeletedException();

@@ -71,36 +71,38 @@ namespace Net.Cydalor.CommonUtils.Win32
 				int tmpConnectionIdx = 2;
 				i = 2;
 				// Scans the server part from index 2 up to the next backslash, collecting its
-				// chars in sb.
+				// chars in sb; the end of the name ends the server as a backslash does, so
+				// "\\srv" gives server "srv".
 				char c = uncName[2];
 				while (c != '\\' && i < uncName.Length)
 				{
 					sb.Append(c);
 					i++;
-					c = uncName[i];
+					c = i < uncName.Length ? uncName[i] : '\\';
 				}
 				// When a server was found, sb is turned into "\\server\" so the share chars
 				// appended next form "\\server\share".
 				if (c == '\\' && i > 2)
 				{
-					// Marks where the share name starts: two leading backslashes plus one
-					// separator after the server.
-					tmpConnectionIdx = i + 3;
+					// Marks where the share name starts: just past the separator after the
+					// server.
+					tmpConnectionIdx = i + 1;
 					tmpNetShareInfo.ServerName = sb.ToString();
 					sb.Insert(0, "\\", 2);
 					sb.Append("\\");
 				}
 				i++;
-				char d = uncName[i];
+				// Past the end of the name the char reads as '\0', which ends the share name.
+				char d = i < uncName.Length ? uncName[i] : '\0';
 				while (d != '\\' && i < uncName.Length)
 				{
 					sb.Append(d);
 					i++;
-					d = uncName[i];
+					d = i < uncName.Length ? uncName[i] : '\0';
 				}
-				// ConnectionName is set only when a backslash follows the share name, e.g.
-				// "\\srv\share\dir" gives "\\srv\share".
-				if (d == '\\' && i > tmpConnectionIdx - 1)
+				// ConnectionName is set only when a backslash follows a share name of at least one
+				// char, e.g. "\\srv\share\dir" gives "\\srv\share".
+				if (d == '\\' && i > tmpConnectionIdx)
 				{
 					tmpNetShareInfo.ConnectionName = sb.ToString();
 				}
