@@ -230,22 +230,22 @@ public partial class FileTreeStore : IDisposable
     /// </summary>
     private unsafe void BuildIndex(ulong u64ParentFileID, DirectoryInfo dir)
     {
-        ContextInfo info;
+        ByHandleFileInformation info;
         char* name = (char*)System.Runtime.InteropServices.Marshal.StringToHGlobalUni(dir.FullName);
         try
         {
             // FILE_SHARE_READ | FILE_SHARE_WRITE, OPEN_EXISTING, FILE_FLAG_BACKUP_SEMANTICS to open a folder.
-            void* handle = Module1.OpenVolumeHandle(name, 0u, 3u, null, 3u, 0x02000000u, null);
+            void* handle = NativeMethods.CreateFile(name, 0u, 3u, null, 3u, 0x02000000u, null);
             if ((nint)handle == -1)
             {
-                throw new IOException(dir.FullName + ": " + Module1.b(Module1.ReadLastErrorCode()));
+                throw new IOException(dir.FullName + ": " + NativeMethods.GetErrorMessage(NativeMethods.GetLastError()));
             }
-            int queried = Module1.QueryContext(handle, &info);
-            uint error = Module1.ReadLastErrorCode();
-            Module1.ReleaseContext(handle);
+            int queried = NativeMethods.GetFileInformationByHandle(handle, &info);
+            uint error = NativeMethods.GetLastError();
+            NativeMethods.CloseHandle(handle);
             if (0 == queried)
             {
-                throw new IOException(dir.FullName + ": " + Module1.b(error));
+                throw new IOException(dir.FullName + ": " + NativeMethods.GetErrorMessage(error));
             }
         }
         finally

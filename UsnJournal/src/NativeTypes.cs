@@ -10,7 +10,7 @@ public struct SecurityAttributes
 /// <summary>
 /// OVERLAPPED slot of DeviceIoControl; only ever passed as null.
 /// </summary>
-public struct ReadRequest
+public struct Overlapped
 {
 }
 
@@ -18,7 +18,7 @@ public struct ReadRequest
 /// BY_HANDLE_FILE_INFORMATION (52 bytes); only the fields that are read are named.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 52)]
-public struct ContextInfo
+public struct ByHandleFileInformation
 {
 [FieldOffset(28)]
 public uint VolumeSerialNumber;

@@ -54,7 +54,7 @@ case 1181u:
 throw new JournalEntryDeletedException();
 }
 // Any other code becomes an IOException naming the volume and carrying the system message text.
-throw new System.IO.IOException(string.Concat(string.Concat((object)volume, (object)": "), Module1.b(error)));
+throw new System.IO.IOException(string.Concat(string.Concat((object)volume, (object)": "), NativeMethods.GetErrorMessage(error)));
 }
 protected virtual void DisposeCore([MarshalAs(UnmanagedType.U1)] bool disposing)
 {
@@ -79,9 +79,9 @@ public unsafe UsnJournalData c()
 {
 long* data = stackalloc long[7];
 uint returned;
-if (Module1.ReadRecords(volume.GetHandle(), 0x000900F4u, null, 0u, data, 56u, &returned, null) == 0)
+if (NativeMethods.DeviceIoControl(volume.GetHandle(), 0x000900F4u, null, 0u, data, 56u, &returned, null) == 0)
 {
-ThrowForError(Module1.ReadLastErrorCode());
+ThrowForError(NativeMethods.GetLastError());
 }
 UsnJournalData journal = new UsnJournalData();
 journal.UsnJournalId = (ulong)data[0];
@@ -111,9 +111,9 @@ uint returned;
 System.Collections.Generic.List<UsnRecord> read = new System.Collections.Generic.List<UsnRecord>();
 fixed (byte* buffer = output)
 {
-if (Module1.ReadRecords(volume.GetHandle(), 0x000900BBu, request, 40u, buffer, (uint)output.Length, &returned, null) == 0)
+if (NativeMethods.DeviceIoControl(volume.GetHandle(), 0x000900BBu, request, 40u, buffer, (uint)output.Length, &returned, null) == 0)
 {
-ThrowForError(Module1.ReadLastErrorCode());
+ThrowForError(NativeMethods.GetLastError());
 }
 nextUsn = *(long*)buffer;
 for (uint offset = 8u; offset < returned; offset += ((UsnRecordBuffer*)(buffer + offset))->RecordLength)

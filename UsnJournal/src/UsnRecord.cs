@@ -87,6 +87,6 @@ return builder.ToString();
 /// </summary>
 private unsafe string a(UsnRecordBuffer* record)
 {
-return Module1.ReadString((char*)((byte*)record + record->FileNameOffset), record->FileNameLength / 2);
+return NativeMethods.ReadString((char*)((byte*)record + record->FileNameOffset), record->FileNameLength / 2);
 }
 }

@@ -22,7 +22,7 @@ void* current = handle;
 // Both null and -1 are skipped so CloseHandle never receives an invalid handle.
 if (current != null && !((nint)current == -1))
 {
-Module1.ReleaseContext(current);
+NativeMethods.CloseHandle(current);
 // Cleared so a second Close or Dispose does not close the handle twice.
 handle = null;
 }
@@ -63,7 +63,7 @@ try
 {
 // GENERIC_READ, share read and write, OPEN_EXISTING; the handle is stored before the check, so a
 // failed open leaves -1 in the field.
-void* opened = Module1.OpenVolumeHandle(name, 2147483648u, 3u, null, 3u, 0u, null);
+void* opened = NativeMethods.CreateFile(name, 2147483648u, 3u, null, 3u, 0u, null);
 handle = opened;
 if (!((nint)opened != -1))
 {
@@ -100,7 +100,7 @@ if (disposing)
 void* current = handle;
 if (current != null && !((nint)current == -1))
 {
-Module1.ReleaseContext(current);
+NativeMethods.CloseHandle(current);
 handle = null;
 }
 }
@@ -114,10 +114,10 @@ Close();
 /// </summary>
 public unsafe uint c()
 {
-ContextInfo info;
-if (Module1.QueryContext(handle, &info) == 0)
+ByHandleFileInformation info;
+if (NativeMethods.GetFileInformationByHandle(handle, &info) == 0)
 {
-throw new System.IO.IOException(string.Concat(path, ": ", Module1.b(Module1.ReadLastErrorCode())));
+throw new System.IO.IOException(string.Concat(path, ": ", NativeMethods.GetErrorMessage(NativeMethods.GetLastError())));
 }
 return info.VolumeSerialNumber;
 }
@@ -130,16 +130,16 @@ char* fileSystem = stackalloc char[261];
 char* root = (char*)(void*)Marshal.StringToHGlobalUni(path.EndsWith("\\") ? path : path + "\\");
 try
 {
-if (Module1.FindFirstEntry(root, null, 0u, null, null, null, fileSystem, 261u) == 0)
+if (NativeMethods.GetVolumeInformation(root, null, 0u, null, null, null, fileSystem, 261u) == 0)
 {
-throw new System.IO.IOException(string.Concat(path, ": ", Module1.b(Module1.ReadLastErrorCode())));
+throw new System.IO.IOException(string.Concat(path, ": ", NativeMethods.GetErrorMessage(NativeMethods.GetLastError())));
 }
 }
 finally
 {
 Marshal.FreeHGlobal((IntPtr)(void*)root);
 }
-return Module1.ReadString(fileSystem, Module1.GetStringLength(fileSystem));
+return NativeMethods.ReadString(fileSystem, NativeMethods.GetStringLength(fileSystem));
 }
 public void Dispose()
 {
