@@ -54,14 +54,14 @@ public class JournalTests
         using (var volume = new NtfsVolume(root))
         using (var reader = new UsnJournalReader(root))
         {
-            UsnJournalData data = volume.c();
+            UsnJournalData data = volume.GetJournalData();
             Assert.NotEqual(0ul, data.UsnJournalId);
             Assert.Equal(data.UsnJournalId, reader.GetJournalData().UsnJournalId);
             Assert.True(data.MaxUsn > data.NextUsn);
             Assert.Contains(" UsnJournalId=" + data.UsnJournalId, data.ToString());
         }
         using (var inactive = new NtfsVolume(MakeFolder(journalActive: false)))
-            Assert.Throws<JournalNotActiveException>(() => inactive.c());
+            Assert.Throws<JournalNotActiveException>(() => inactive.GetJournalData());
     }
 
     [Fact]

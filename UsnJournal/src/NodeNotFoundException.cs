@@ -19,7 +19,7 @@ public class NodeNotFoundException : IOException
     /// <summary>
     /// The id that was missing from the index.
     /// </summary>
-    public ulong _Deleted
+    public ulong DeletedFileID
     {
         get { return this._DeletedFileID; }
     }

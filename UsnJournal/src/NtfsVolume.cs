@@ -25,7 +25,7 @@ private void Open(string path)
 string fileSystem;
 VolumeHandle opened = new VolumeHandle(path);
 volume = opened;
-fileSystem = opened.e();
+fileSystem = opened.GetFileSystemName();
 // The comparison is exact and case-sensitive.
 if (!fileSystem.Equals("NTFS"))
 {
@@ -75,7 +75,7 @@ Close();
 /// <summary>
 /// The journal's statistics (FSCTL_QUERY_USN_JOURNAL).
 /// </summary>
-public unsafe UsnJournalData c()
+public unsafe UsnJournalData GetJournalData()
 {
 long* data = stackalloc long[7];
 uint returned;

@@ -24,14 +24,14 @@ records = new LinkedList<UsnRecord>();
 NtfsVolume opened = new NtfsVolume(this.volumePath);
 volume = opened;
 // This constructor always uses the current journal ID; no ID is passed in.
-journalId = opened.c().UsnJournalId;
+journalId = opened.GetJournalData().UsnJournalId;
 }
 public UsnJournalReader(string volumePath)
 {
 // The probe volume is only used to read the current NextUsn; Initialize opens its own volume.
 using (NtfsVolume probe = new NtfsVolume(volumePath))
 {
-UsnJournalData data = probe.c();
+UsnJournalData data = probe.GetJournalData();
 Initialize(data.UsnJournalId, volumePath, data.NextUsn);
 }
 }
@@ -51,7 +51,7 @@ if (current != null)
 }
 public UsnJournalData GetJournalData()
 {
-return volume.c();
+return volume.GetJournalData();
 }
 public int CountBuffered()
 {
@@ -89,7 +89,7 @@ public UsnRecord ReadNext()
 // Refills the buffer only when it is empty; null means nothing new was read.
 if (records.Count == 0)
 {
-a(25);
+FillBuffer(25);
 }
 if (records.Count > 0)
 {
@@ -113,7 +113,7 @@ this.journalId = journalId;
 }
 else
 {
-this.journalId = opened.c().UsnJournalId;
+this.journalId = opened.GetJournalData().UsnJournalId;
 }
 }
 protected virtual void DisposeCore([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -140,9 +140,9 @@ ReleaseResources();
 /// <summary>
 /// Buffers at most maxRecords new records, in journal order, and moves startUsn past the last one taken.
 /// </summary>
-private void a(int maxRecords)
+private void FillBuffer(int maxRecords)
 {
-ulong found = volume.c().UsnJournalId;
+ulong found = volume.GetJournalData().UsnJournalId;
 if (found != journalId)
 {
 throw new UsnIdMismatchException(journalId, found);

@@ -39,7 +39,7 @@ Reason = (uint)(*(int*)((nint)record + 40));
 SourceInfo = (uint)(*(int*)((nint)record + 44));
 SecurityId = (uint)(*(int*)((nint)record + 48));
 FileAttributes = (uint)(*(int*)((nint)record + 52));
-FileName = a(record);
+FileName = ReadFileName(record);
 }
 [return: MarshalAs(UnmanagedType.U1)]
 public bool HasReason(ChangeKinds kind)
@@ -85,7 +85,7 @@ return builder.ToString();
 /// <summary>
 /// The file name: FileNameLength bytes of UTF-16 at FileNameOffset.
 /// </summary>
-private unsafe string a(UsnRecordBuffer* record)
+private unsafe string ReadFileName(UsnRecordBuffer* record)
 {
 return NativeMethods.ReadString((char*)((byte*)record + record->FileNameOffset), record->FileNameLength / 2);
 }

@@ -33,7 +33,7 @@ return path;
 }
 public override string ToString()
 {
-return string.Concat(string.Concat(string.Concat("[C:; " + c(), "; "), e()), "]");
+return string.Concat(string.Concat(string.Concat("[C:; " + GetVolumeSerialNumber(), "; "), GetFileSystemName()), "]");
 }
 internal unsafe void* GetHandle()
 {
@@ -112,7 +112,7 @@ Close();
 /// <summary>
 /// The serial number of the volume that holds the handle.
 /// </summary>
-public unsafe uint c()
+public unsafe uint GetVolumeSerialNumber()
 {
 ByHandleFileInformation info;
 if (NativeMethods.GetFileInformationByHandle(handle, &info) == 0)
@@ -124,7 +124,7 @@ return info.VolumeSerialNumber;
 /// <summary>
 /// The file system name of the volume's root, such as "NTFS".
 /// </summary>
-public unsafe string e()
+public unsafe string GetFileSystemName()
 {
 char* fileSystem = stackalloc char[261];
 char* root = (char*)(void*)Marshal.StringToHGlobalUni(path.EndsWith("\\") ? path : path + "\\");
