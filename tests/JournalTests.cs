@@ -83,7 +83,7 @@ public class JournalTests
             Assert.Contains("new:80000100", reasons);
             Assert.Contains("gone:80000200", reasons);
             Assert.Equal(reasons.IndexOf("old:1000") + 1, reasons.IndexOf("renamed:80002000"));
-            Assert.All(records, r => Assert.True(r.HasAttribute(NodeFlags.Locked) && r.MajorVersion == 2));
+            Assert.All(records, r => Assert.True(r.HasAttribute(NodeFlags.Directory) && r.MajorVersion == 2));
             Assert.Equal(reader.GetJournalData().NextUsn, reader.GetNextUsn());
             Assert.Null(reader.ReadNext());
         }

@@ -82,10 +82,10 @@ public partial class FileTreeStore : IDisposable
     }
     public void ApplyChange(UsnRecord record)
     {
-        // Only records with bit 4 of the attributes set are applied; all others are ignored.
+        // Only records with bit 4 of the attributes (Directory) set are applied; all others are ignored.
         if (0 != ((record.FileAttributes >> 4) & 1))
         {
-            // Only records with the top reason bit set are applied.
+            // Only records with the top reason bit (Close) set are applied.
             if (0 != (record.Reason >> 31))
             {
                 // One record may carry several reasons; add, rename and delete are tried in that
