@@ -51,7 +51,7 @@ public partial class FileTreeStore : IDisposable
             // handle stays open.
             if (this._VolumeOwned)
             {
-                ((IDisposable)(disposableVolume)).Dispose();
+                disposableVolume.Dispose();
                 this._Volume = null;
             }
         }
@@ -109,7 +109,7 @@ public partial class FileTreeStore : IDisposable
     {
         foreach (var key in this._NameIndex.GetIds())
         {
-            Console.Out.WriteLine(/* value: */ResolvePath(/* key: */key));
+            Console.Out.WriteLine(ResolvePath(key));
         }
     }
 
@@ -122,7 +122,7 @@ public partial class FileTreeStore : IDisposable
         {
             foreach (var key in this._NameIndex.GetIds())
             {
-                BuildPath(/* key: */key, true);
+                BuildPath(key, true);
             }
             return true;
         }
@@ -271,7 +271,7 @@ public partial class FileTreeStore : IDisposable
     public void Dispose()
     {
         this.DisposeCore(true /* disposing */);
-        System.GC.SuppressFinalize(/* obj: */this);
+        System.GC.SuppressFinalize(this);
     }
     #endregion
 }

@@ -18,7 +18,7 @@ public class MemoryNodeStore : INodeStore, IDisposable
 
     #endregion
 
-    #region IFileNameIndex Members
+    #region INodeStore Members
 
     public virtual void Clear()
     {

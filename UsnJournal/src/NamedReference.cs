@@ -14,7 +14,7 @@ public string Label;
 public override string ToString()
 {
 // Format: "42 (label)"; Sequence is not shown.
-return string.Concat(string.Concat(string.Concat(string.Concat((object)"", (object)Number), " ("), Label), ")");
+return Number + " (" + Label + ")";
 }
 public NamedReference(ulong number, ulong sequence, string label)
 {
@@ -34,6 +34,6 @@ protected virtual void DisposeCore([MarshalAs(UnmanagedType.U1)] bool disposing)
 public void Dispose()
 {
 DisposeCore(true);
-GC.SuppressFinalize((object)this);
+GC.SuppressFinalize(this);
 }
 }

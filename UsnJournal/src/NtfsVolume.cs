@@ -10,10 +10,9 @@ Open(path);
 }
 private void Close()
 {
-VolumeHandle current = volume;
-if (current != null)
+if (volume != null)
 {
-((IDisposable)current).Dispose();
+volume.Dispose();
 volume = null;
 }
 }
@@ -22,15 +21,13 @@ volume = null;
 /// </summary>
 private void Open(string path)
 {
-string fileSystem;
-VolumeHandle opened = new VolumeHandle(path);
-volume = opened;
-fileSystem = opened.GetFileSystemName();
+volume = new VolumeHandle(path);
+string fileSystem = volume.GetFileSystemName();
 // The comparison is exact and case-sensitive.
 if (!fileSystem.Equals("NTFS"))
 {
 Close();
-throw new ArgumentException(string.Concat("unsupported file system type: " + fileSystem, "; requires NTFS"));
+throw new ArgumentException("unsupported file system type: " + fileSystem + "; requires NTFS");
 }
 }
 /// <summary>
@@ -54,16 +51,15 @@ case 1181u:
 throw new JournalEntryDeletedException();
 }
 // Any other code becomes an IOException naming the volume and carrying the system message text.
-throw new System.IO.IOException(string.Concat(string.Concat((object)volume, (object)": "), NativeMethods.GetErrorMessage(error)));
+throw new System.IO.IOException(volume + ": " + NativeMethods.GetErrorMessage(error));
 }
 protected virtual void DisposeCore([MarshalAs(UnmanagedType.U1)] bool disposing)
 {
 if (disposing)
 {
-VolumeHandle current = volume;
-if (current != null)
+if (volume != null)
 {
-((IDisposable)current).Dispose();
+volume.Dispose();
 volume = null;
 }
 }
@@ -126,6 +122,6 @@ return read;
 public void Dispose()
 {
 DisposeCore(true);
-GC.SuppressFinalize((object)this);
+GC.SuppressFinalize(this);
 }
 }

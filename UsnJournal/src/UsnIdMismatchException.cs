@@ -30,6 +30,6 @@ return foundId;
 public override string ToString()
 {
 // Format: "Expected ID=5; Found ID=7".
-return string.Concat((object)string.Concat(string.Concat((object)"Expected ID=", (object)expectedId), "; Found ID="), (object)foundId);
+return "Expected ID=" + expectedId + "; Found ID=" + foundId;
 }
 }

@@ -21,10 +21,9 @@ public UsnJournalReader(string volumePath, long startUsn)
 this.volumePath = volumePath;
 this.startUsn = startUsn;
 records = new LinkedList<UsnRecord>();
-NtfsVolume opened = new NtfsVolume(this.volumePath);
-volume = opened;
+volume = new NtfsVolume(this.volumePath);
 // This constructor always uses the current journal ID; no ID is passed in.
-journalId = opened.GetJournalData().UsnJournalId;
+journalId = volume.GetJournalData().UsnJournalId;
 }
 public UsnJournalReader(string volumePath)
 {
@@ -37,16 +36,13 @@ Initialize(data.UsnJournalId, volumePath, data.NextUsn);
 }
 private void ReleaseResources()
 {
-NtfsVolume current;
-System.Collections.Generic.LinkedList<UsnRecord> buffered = records;
-if (buffered != null)
+if (records != null)
 {
-buffered.Clear();
+records.Clear();
 }
-current = volume;
-if (current != null)
+if (volume != null)
 {
-((IDisposable)current).Dispose();
+volume.Dispose();
 }
 }
 public UsnJournalData GetJournalData()
@@ -104,8 +100,7 @@ private void Initialize(ulong journalId, string volumePath, long startUsn)
 this.volumePath = volumePath;
 this.startUsn = startUsn;
 records = new LinkedList<UsnRecord>();
-NtfsVolume opened = new NtfsVolume(this.volumePath);
-volume = opened;
+volume = new NtfsVolume(this.volumePath);
 // Zero means no ID was given, so the volume's current journal ID is used.
 if (journalId > 0uL)
 {
@@ -113,23 +108,20 @@ this.journalId = journalId;
 }
 else
 {
-this.journalId = opened.GetJournalData().UsnJournalId;
+this.journalId = volume.GetJournalData().UsnJournalId;
 }
 }
 protected virtual void DisposeCore([MarshalAs(UnmanagedType.U1)] bool disposing)
 {
 if (disposing)
 {
-NtfsVolume current;
-System.Collections.Generic.LinkedList<UsnRecord> buffered = records;
-if (buffered != null)
+if (records != null)
 {
-buffered.Clear();
+records.Clear();
 }
-current = volume;
-if (current != null)
+if (volume != null)
 {
-((IDisposable)current).Dispose();
+volume.Dispose();
 }
 }
 else
@@ -159,6 +151,6 @@ startUsn = taken < read.Count ? read[taken].Usn : nextUsn;
 public void Dispose()
 {
 DisposeCore(true);
-GC.SuppressFinalize((object)this);
+GC.SuppressFinalize(this);
 }
 }

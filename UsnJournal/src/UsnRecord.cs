@@ -27,18 +27,17 @@ MinorVersion = minor;
 // Only the major version is checked; any 2.x minor version is accepted.
 if (major != 2)
 {
-throw new ArgumentException(string.Concat(string.Concat("only 2.x records are supported, given record is: ", major), ".") + minor);
+throw new ArgumentException("only 2.x records are supported, given record is: " + major + "." + minor);
 }
-FileReferenceNumber = (ulong)(*(long*)((nint)record + 8));
-ParentFileReferenceNumber = (ulong)(*(long*)((nint)record + 16));
+FileReferenceNumber = *(ulong*)((nint)record + 8);
+ParentFileReferenceNumber = *(ulong*)((nint)record + 16);
 Usn = *(long*)((nint)record + 24);
 // The timestamp is a FILETIME: 100 ns ticks since 1601, converted as UTC.
-System.DateTime timeStamp = System.DateTime.FromFileTimeUtc(*(long*)((nint)record + 32));
-TimeStamp = timeStamp;
-Reason = (uint)(*(int*)((nint)record + 40));
-SourceInfo = (uint)(*(int*)((nint)record + 44));
-SecurityId = (uint)(*(int*)((nint)record + 48));
-FileAttributes = (uint)(*(int*)((nint)record + 52));
+TimeStamp = DateTime.FromFileTimeUtc(*(long*)((nint)record + 32));
+Reason = *(uint*)((nint)record + 40);
+SourceInfo = *(uint*)((nint)record + 44);
+SecurityId = *(uint*)((nint)record + 48);
+FileAttributes = *(uint*)((nint)record + 52);
 FileName = ReadFileName(record);
 }
 [return: MarshalAs(UnmanagedType.U1)]
@@ -54,7 +53,7 @@ return (FileAttributes & (ulong)flag) != 0uL;
 }
 public override string ToString()
 {
-System.Text.StringBuilder builder = new System.Text.StringBuilder();
+StringBuilder builder = new StringBuilder();
 builder.Append(FileName);
 builder.Append("[");
 builder.Append(FileReferenceNumber);
@@ -76,7 +75,7 @@ else
 {
 builder.Append(" ");
 }
-builder.Append(Enum.Format(typeof(ChangeKinds), (object)kind, "G"));
+builder.Append(Enum.Format(typeof(ChangeKinds), kind, "G"));
 }
 }
 builder.Append("]");

@@ -18,11 +18,10 @@ Open(path);
 }
 private unsafe void Close()
 {
-void* current = handle;
 // Both null and -1 are skipped so CloseHandle never receives an invalid handle.
-if (current != null && !((nint)current == -1))
+if (handle != null && (nint)handle != -1)
 {
-NativeMethods.CloseHandle(current);
+NativeMethods.CloseHandle(handle);
 // Cleared so a second Close or Dispose does not close the handle twice.
 handle = null;
 }
@@ -33,7 +32,7 @@ return path;
 }
 public override string ToString()
 {
-return string.Concat(string.Concat(string.Concat("[C:; " + GetVolumeSerialNumber(), "; "), GetFileSystemName()), "]");
+return "[C:; " + GetVolumeSerialNumber() + "; " + GetFileSystemName() + "]";
 }
 internal unsafe void* GetHandle()
 {
@@ -58,23 +57,22 @@ devicePath = volumePath;
 }
 // CreateFileW needs a null-terminated UTF-16 string, so the name is copied to unmanaged memory and
 // freed in the finally block.
-char* name = (char*)(void*)(IntPtr)Marshal.StringToHGlobalUni(devicePath);
+char* name = (char*)Marshal.StringToHGlobalUni(devicePath);
 try
 {
 // GENERIC_READ, share read and write, OPEN_EXISTING; the handle is stored before the check, so a
 // failed open leaves -1 in the field.
-void* opened = NativeMethods.CreateFile(name, 2147483648u, 3u, null, 3u, 0u, null);
-handle = opened;
-if (!((nint)opened != -1))
+handle = NativeMethods.CreateFile(name, 2147483648u, 3u, null, 3u, 0u, null);
+if ((nint)handle == -1)
 {
-throw new ArgumentException(string.Concat("could not open: ", devicePath));
+throw new ArgumentException("could not open: " + devicePath);
 }
 }
 finally
 {
 if (name != null)
 {
-Marshal.FreeHGlobal((IntPtr)(void*)name);
+Marshal.FreeHGlobal((IntPtr)name);
 }
 }
 }
@@ -97,10 +95,9 @@ protected virtual unsafe void DisposeCore([MarshalAs(UnmanagedType.U1)] bool dis
 {
 if (disposing)
 {
-void* current = handle;
-if (current != null && !((nint)current == -1))
+if (handle != null && (nint)handle != -1)
 {
-NativeMethods.CloseHandle(current);
+NativeMethods.CloseHandle(handle);
 handle = null;
 }
 }
@@ -127,7 +124,7 @@ return info.VolumeSerialNumber;
 public unsafe string GetFileSystemName()
 {
 char* fileSystem = stackalloc char[261];
-char* root = (char*)(void*)Marshal.StringToHGlobalUni(path.EndsWith("\\") ? path : path + "\\");
+char* root = (char*)Marshal.StringToHGlobalUni(path.EndsWith("\\") ? path : path + "\\");
 try
 {
 if (NativeMethods.GetVolumeInformation(root, null, 0u, null, null, null, fileSystem, 261u) == 0)
@@ -137,13 +134,13 @@ throw new System.IO.IOException(string.Concat(path, ": ", NativeMethods.GetError
 }
 finally
 {
-Marshal.FreeHGlobal((IntPtr)(void*)root);
+Marshal.FreeHGlobal((IntPtr)root);
 }
 return NativeMethods.ReadString(fileSystem, NativeMethods.GetStringLength(fileSystem));
 }
 public void Dispose()
 {
 DisposeCore(true);
-GC.SuppressFinalize((object)this);
+GC.SuppressFinalize(this);
 }
 }
