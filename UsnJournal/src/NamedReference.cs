@@ -9,7 +9,7 @@ public class NamedReference : IDisposable
 /// resources to release.
 /// </summary>
 public ulong Number;
-// The parent entry's Number; the field keeps its name, which stored entries carry.
+// The parent entry's Number.
 public ulong Sequence;
 public string Label;
 public override string ToString()
